@@ -16,6 +16,8 @@ public class GameVars : MonoBehaviour {
   public static bool  removeAds = false;
   [System.NonSerialized]
   public static bool  unlockAllLevels = false;
+  [System.NonSerialized]
+  public static string level_name;
   public virtual void Main() {
   }
 }

@@ -48,40 +48,40 @@ public class levelSelectScript : MonoBehaviour {
     GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
     // Level 1 has no lock check, so it is always playable.
     if (GUI.Button(new Rect((180), (110), (138), (126)),level1Btn, gui)) {
-      // Game.level_name must be set before loadingScreen loads, because that scene reads it in
+      // GameVars.level_name must be set before loadingScreen loads, because that scene reads it in
       // Start.
-      Game.level_name = "Level 1";
+      GameVars.level_name = "Level 1";
       Application.LoadLevelAsync("loadingScreen");
     }
     // The key is the level name itself. A value of 0 or a missing key means locked: the locked
     // texture is drawn, but its click result is ignored.
     if (PlayerPrefs.GetInt("Level 2") == 0) GUI.Button(new Rect((330), (110), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((330), (110), (138), (126)),level2Btn, gui)) {
-        Game.level_name = "Level 2";
+        GameVars.level_name = "Level 2";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 3") == 0) GUI.Button(new Rect((480), (110), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((480), (110), (138), (126)),level3Btn, gui)) {
-        Game.level_name = "Level 3";
+        GameVars.level_name = "Level 3";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 4") == 0) GUI.Button(new Rect((630), (110), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((630), (110), (138), (126)),level4Btn, gui)) {
-        Game.level_name = "Level 4";
+        GameVars.level_name = "Level 4";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 5") == 0) GUI.Button(new Rect((780), (110), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((780), (110), (138), (126)),level5Btn, gui)) {
-        Game.level_name = "Level 5";
+        GameVars.level_name = "Level 5";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 6") == 0) GUI.Button(new Rect((930), (110), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((930), (110), (138), (126)),level6Btn, gui)) {
-        Game.level_name = "Level 6";
+        GameVars.level_name = "Level 6";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
@@ -89,86 +89,86 @@ public class levelSelectScript : MonoBehaviour {
     // are 158 apart: 110, 268, 426, 584.
     if (PlayerPrefs.GetInt("Level 7") == 0) GUI.Button(new Rect((180), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((180), (268), (138), (126)),level7Btn, gui)) {
-        Game.level_name = "Level 7";
+        GameVars.level_name = "Level 7";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 8") == 0) GUI.Button(new Rect((330), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((330), (268), (138), (126)),level8Btn, gui)) {
-        Game.level_name = "Level 8";
+        GameVars.level_name = "Level 8";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 9") == 0) GUI.Button(new Rect((480), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((480), (268), (138), (126)),level9Btn, gui)) {
-        Game.level_name = "Level 9";
+        GameVars.level_name = "Level 9";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 10") == 0) GUI.Button(new Rect((630), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((630), (268), (138), (126)),level10Btn, gui)) {
-        Game.level_name = "Level 10";
+        GameVars.level_name = "Level 10";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 11") == 0) GUI.Button(new Rect((780), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((780), (268), (138), (126)),level11Btn, gui)) {
-        Game.level_name = "Level 11";
+        GameVars.level_name = "Level 11";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 12") == 0) GUI.Button(new Rect((930), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((930), (268), (138), (126)),level12Btn, gui)) {
-        Game.level_name = "Level 12";
+        GameVars.level_name = "Level 12";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 13") == 0) GUI.Button(new Rect((180), (426), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((180), (426), (138), (126)),level13Btn, gui)) {
-        Game.level_name = "Level 13";
+        GameVars.level_name = "Level 13";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 14") == 0) GUI.Button(new Rect((330), (426), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((330), (426), (138), (126)),level14Btn, gui)) {
-        Game.level_name = "Level 14";
+        GameVars.level_name = "Level 14";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 15") == 0) GUI.Button(new Rect((480), (426), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((480), (426), (138), (126)),level15Btn, gui)) {
-        Game.level_name = "Level 15";
+        GameVars.level_name = "Level 15";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 16") == 0) GUI.Button(new Rect((630), (426), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((630), (426), (138), (126)),level16Btn, gui)) {
-        Game.level_name = "Level 16";
+        GameVars.level_name = "Level 16";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 17") == 0) GUI.Button(new Rect((780), (426), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((780), (426), (138), (126)),level17Btn, gui)) {
-        Game.level_name = "Level 17";
+        GameVars.level_name = "Level 17";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 18") == 0) GUI.Button(new Rect((930), (426), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((930), (426), (138), (126)),level18Btn, gui)) {
-        Game.level_name = "Level 18";
+        GameVars.level_name = "Level 18";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     // The fourth row holds levels 19 and 20, using the same lock rule.
     if (PlayerPrefs.GetInt("Level 19") == 0) GUI.Button(new Rect((180), (584), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((180), (584), (138), (126)),level19Btn, gui)) {
-        Game.level_name = "Level 19";
+        GameVars.level_name = "Level 19";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 20") == 0) GUI.Button(new Rect((330), (584), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((330), (584), (138), (126)),level20Btn, gui)) {
-        Game.level_name = "Level 20";
+        GameVars.level_name = "Level 20";
         Application.LoadLevelAsync("loadingScreen");
       }
     }

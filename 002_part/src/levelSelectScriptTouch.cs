@@ -38,39 +38,39 @@ public class levelSelectScriptTouch : MonoBehaviour {
     // Level 1 is always open. Other levels show the locked texture while their PlayerPrefs key is
     // 0 or missing.
     if (GUI.Button(new Rect((180), (110), (138), (126)),level1Btn, gui)) {
-      // Set before loading loadingScreen, which reads Game.level_name when it starts.
-      Game.level_name = "Level 1";
+      // Set before loading loadingScreen, which reads GameVars.level_name when it starts.
+      GameVars.level_name = "Level 1";
       Application.LoadLevelAsync("loadingScreen");
     }
     // The lock key equals the level name. A locked button still draws, but clicking it does
     // nothing.
     if (PlayerPrefs.GetInt("Level 2") == 0) GUI.Button(new Rect((330), (110), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((330), (110), (138), (126)),level2Btn, gui)) {
-        Game.level_name = "Level 2";
+        GameVars.level_name = "Level 2";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 3") == 0) GUI.Button(new Rect((480), (110), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((480), (110), (138), (126)),level3Btn, gui)) {
-        Game.level_name = "Level 3";
+        GameVars.level_name = "Level 3";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 4") == 0) GUI.Button(new Rect((630), (110), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((630), (110), (138), (126)),level4Btn, gui)) {
-        Game.level_name = "Level 4";
+        GameVars.level_name = "Level 4";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 5") == 0) GUI.Button(new Rect((780), (110), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((780), (110), (138), (126)),level5Btn, gui)) {
-        Game.level_name = "Level 5";
+        GameVars.level_name = "Level 5";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 6") == 0) GUI.Button(new Rect((930), (110), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((930), (110), (138), (126)),level6Btn, gui)) {
-        Game.level_name = "Level 6";
+        GameVars.level_name = "Level 6";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
@@ -78,56 +78,56 @@ public class levelSelectScriptTouch : MonoBehaviour {
     // at y 110.
     if (PlayerPrefs.GetInt("Level 7") == 0) GUI.Button(new Rect((180), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((180), (268), (138), (126)),level7Btn, gui)) {
-        Game.level_name = "Level 7";
+        GameVars.level_name = "Level 7";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 8") == 0) GUI.Button(new Rect((330), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((330), (268), (138), (126)),level8Btn, gui)) {
-        Game.level_name = "Level 8";
+        GameVars.level_name = "Level 8";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 9") == 0) GUI.Button(new Rect((480), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((480), (268), (138), (126)),level9Btn, gui)) {
-        Game.level_name = "Level 9";
+        GameVars.level_name = "Level 9";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 10") == 0) GUI.Button(new Rect((630), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((630), (268), (138), (126)),level10Btn, gui)) {
-        Game.level_name = "Level 10";
+        GameVars.level_name = "Level 10";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 11") == 0) GUI.Button(new Rect((780), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((780), (268), (138), (126)),level11Btn, gui)) {
-        Game.level_name = "Level 11";
+        GameVars.level_name = "Level 11";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 12") == 0) GUI.Button(new Rect((930), (268), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((930), (268), (138), (126)),level12Btn, gui)) {
-        Game.level_name = "Level 12";
+        GameVars.level_name = "Level 12";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     // The third row ends at level 15.
     if (PlayerPrefs.GetInt("Level 13") == 0) GUI.Button(new Rect((180), (426), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((180), (426), (138), (126)),level13Btn, gui)) {
-        Game.level_name = "Level 13";
+        GameVars.level_name = "Level 13";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 14") == 0) GUI.Button(new Rect((330), (426), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((330), (426), (138), (126)),level14Btn, gui)) {
-        Game.level_name = "Level 14";
+        GameVars.level_name = "Level 14";
         Application.LoadLevelAsync("loadingScreen");
       }
     }
     if (PlayerPrefs.GetInt("Level 15") == 0) GUI.Button(new Rect((480), (426), (138), (126)),levelLockedBtn, gui); else {
       if (GUI.Button(new Rect((480), (426), (138), (126)),level15Btn, gui)) {
-        Game.level_name = "Level 15";
+        GameVars.level_name = "Level 15";
         Application.LoadLevelAsync("loadingScreen");
       }
     }

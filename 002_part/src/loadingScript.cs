@@ -9,8 +9,8 @@ public class loadingScript : MonoBehaviour {
   private AsyncOperation async;
   private float  progress;
   public void Start() {
-    // Game.level_name must already hold a scene name set by a level-select button.
-    async = Application.LoadLevelAsync(Game.level_name);
+    // GameVars.level_name must already hold a scene name set by a level-select button.
+    async = Application.LoadLevelAsync(GameVars.level_name);
   }
   public void OnGUI() {
     scale.x = (Screen.width / originalWidth);
