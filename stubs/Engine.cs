@@ -10,7 +10,7 @@ using N = System.Numerics;
 
 namespace UnityEngine {
   public static class Engine {
-    public const float Step = 0.02f;
+    const float Step = 0.02f;
     public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
     public static readonly List<GameObject> objects = new List<GameObject>();
     public static readonly List<string> log = new List<string>();
