@@ -25,10 +25,10 @@ public static class Player {
     Engine.scenes["MainMenu"] = () => {
       GameObject menu = new GameObject("Menu"), textHolder = new GameObject("TextHolder"), grid = new GameObject("LevelGrid");
       Add<MainMenuTouch>(menu, m => { m.levelButtons = grid.transform; m.textHolder = textHolder; });
-      Add<levelSelectScriptTouch>(grid, g => { g.mainButtons = menu.transform; g.originalWidth = 1280; g.originalHeight = 800; });
+      Add<levelSelectScriptTouch>(grid, g => g.mainButtons = menu.transform);
       grid.SetActive(false);
     };
-    Engine.scenes["levelSelect"] = () => Add<levelSelectScript>(new GameObject("LevelSelect"), g => { g.originalWidth = 1280; g.originalHeight = 800; });
+    Engine.scenes["levelSelect"] = () => Add<levelSelectScript>(new GameObject("LevelSelect"));
     Engine.scenes["levelSelect2"] = () => Add<levelSelectScript2>(new GameObject("LevelSelect2"), g => { g.originalWidth = 1280; g.originalHeight = 800; });
     Engine.scenes["loadingScreen"] = () => Add<loadingScript>(new GameObject("Loading"));
     for (int n = 1; n <= 23; n++) {

@@ -20,14 +20,14 @@ public class LevelTests {
     Assert.Equal(1, bus.gasInput);
     Assert.Equal(0, left.brakeTorque);
     Assert.True(left.motorTorque > 0);
-    Run("touch 0 ended 1200 100", "frames 1");
+    Run("touch 0 moved 900 100", "touch 0 ended 900 100", "frames 1");
     Assert.Equal(0, bus.gasInput);
     Assert.Equal(5, left.brakeTorque);
     Assert.Equal(0, left.motorTorque);
 
     Run("touch 1 began 1080 100");
     Assert.Equal(60, left.brakeTorque);
-    Run("touch 1 ended 1080 100");
+    Run("touch 1 moved 900 100", "touch 1 ended 900 100");
     Assert.Equal(0, left.brakeTorque);
 
     Run("touch 2 began 1200 250", "touch 2 ended 1200 250", "touch 3 began 1200 100", "frames 1");
@@ -41,8 +41,8 @@ public class LevelTests {
 
   [Fact]
   public void TouchWheelTurnsClampedSteersAndSpringsBack() {
+    Run("load Level 1", "set SteeringWheel MAX_ROTATION 180", "frames 10");
     TouchSteering wheel = Get<TouchSteering>("SteeringWheel");
-    Run("frames 10");
     for (int step = 1; step <= 30; step++) {
       double angle = step * 15 * Math.PI / 180;
       Run(FormattableString.Invariant($"touch 0 {(step == 1 ? "began" : "moved")} {850 + 100 * Math.Sin(angle):0} {200 + 100 * Math.Cos(angle):0}"));
@@ -61,11 +61,13 @@ public class LevelTests {
     Assert.Contains("label True", screen);
     Assert.Contains("label 0.18", screen);
     Assert.Contains("texture texture at 234,351 size 300x300 turned 65.4", screen);
+    Assert.Contains("label True", Run("touch 1 began 1200 100", "touch 1 ended 1200 100", "screen"));
 
     screen = Run("touch 0 ended 300 240", "screen");
     Assert.Contains("label False", screen);
     Assert.Contains("label 0 at 600,30", screen);
     Assert.DoesNotContain("turned", screen);
+    Assert.Contains("label 0.5076", Run("touch 0 began 60 240", "touch 0 moved 60 260", "screen"));
   }
 
   [Fact]

@@ -95,9 +95,9 @@ public class MenuTests {
   public void LoadingScreenGrowsItsBarThenRunsTheLevel() {
     GameVars.level_name = "Level 3";
     Run("load loadingScreen", "frames 2");
-    Assert.Contains("texture progressBar at 0,769 size 512x31", Run("screen"));
+    Assert.Contains("texture progressBar at 0,769 size 320x31", Run("screen"));
     Run("frames 1");
-    Assert.Contains("texture progressBar at 0,769 size 1024x31", Run("screen"));
+    Assert.Contains("texture progressBar at 0,769 size 640x31", Run("screen"));
     Assert.Contains("scene Level 3", Run("frames 2"));
   }
 }

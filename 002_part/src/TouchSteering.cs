@@ -44,13 +44,14 @@ public class TouchSteering : MonoBehaviour {
 	
 	public TouchSteering()
 	{
-		// This is computed once at construction from the field's default of 360.
+		// Start computes it again from the Inspector's MAX_ROTATION.
 		ONE_UPON_MAX_ROTATION = 1f/MAX_ROTATION;
 	}
 	
 	public void Start() 
 	{
 		myTransform  = transform;
+		ONE_UPON_MAX_ROTATION = 1f/MAX_ROTATION;
 		// The wheel is polled about 30 times a second, first after 0.1 s, whatever the frame rate.
 		InvokeRepeating("RotateWheelIfTouched",0.1f,0.033333335f);
 	}

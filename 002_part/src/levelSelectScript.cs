@@ -29,8 +29,8 @@ public class levelSelectScript : MonoBehaviour {
   public Texture2D backBtn;
   public Texture2D nextPageBtn;
   public GUIStyle gui;
-  public float originalWidth = 800;
-  public float originalHeight = 1280;
+  public float originalWidth = 1280;
+  public float originalHeight = 800;
   private Vector3 scale;
   /// <summary>
   /// Draws the first page of the level grid. A level is playable only when its PlayerPrefs key is
@@ -39,7 +39,7 @@ public class levelSelectScript : MonoBehaviour {
   public void OnGUI() {
     // The background is drawn before the matrix is scaled, so it covers the real screen size.
     GUI.DrawTexture(new Rect((0), (0), (Screen.width), (Screen.height)), screenImage);
-    // The reference layout is 800x1280. For example, a 400x640 screen gives a scale of 0.5 on both
+    // The reference layout is 1280x800. For example, a 640x400 screen gives a scale of 0.5 on both
     // axes.
     scale.x = (Screen.width / originalWidth);
     scale.y = (Screen.height / originalHeight);

@@ -22,8 +22,8 @@ public class levelSelectScriptTouch : MonoBehaviour {
   public Texture2D nextPageBtn;
   public Transform mainButtons;
   public GUIStyle gui;
-  public float originalWidth = 800;
-  public float originalHeight = 1280;
+  public float originalWidth = 1280;
+  public float originalHeight = 800;
   private Vector3 scale;
   /// <summary>
   /// In-scene version of the level grid. It draws no background and switches GameObjects instead of

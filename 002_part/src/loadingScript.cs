@@ -22,7 +22,7 @@ public class loadingScript : MonoBehaviour {
     if (async != null) {
       progress = async.progress;
       // Clamp01 keeps the bar width between 0 and the full width.
-      GUI.DrawTexture(new Rect((0), (1230), ((Screen.width) * Mathf.Clamp01(progress)), (50)),progressBar);
+      GUI.DrawTexture(new Rect((0), (1230), ((originalWidth) * Mathf.Clamp01(progress)), (50)),progressBar);
     }
   }
   public virtual void Main() {

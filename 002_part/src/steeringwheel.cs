@@ -18,6 +18,7 @@ public class steeringwheel : MonoBehaviour {
 	public float initialMouseAngle;
 	public float turnAngle;
 	public bool isRotating;
+	public int fingerId;
 
 	
 	public steeringwheel() {
@@ -49,17 +50,18 @@ public class steeringwheel : MonoBehaviour {
 				// finger.
 				initialMouseAngle = Mathf.Atan2(v2T.y, v2T.x) - angle*Mathf.Deg2Rad; 
 				isRotating = true;
+				fingerId = touch.fingerId;
 			}
 			else if(touch.phase == TouchPhase.Moved && touchRect.Contains(truePos) && isRotating) {
 				v2T2 = truePos - pivot;
 				angle = (Mathf.Atan2(v2T2.y , v2T2.x) - initialMouseAngle)*Mathf.Rad2Deg; 
 				// Degrees become a turn fraction as angle*8/180, so 11.25 degrees gives 0.5.
-				// Angles above 180 wrap by 360, because 2880 is 360*8.
-				turnAngle = angle <= 180 ? angle*8 : angle*8 - 2880;
+				// Angles beyond ±180 wrap by 360, because 2880 is 360*8.
+				turnAngle = angle < -180 ? angle*8 + 2880 : angle <= 180 ? angle*8 : angle*8 - 2880;
 				turnAngle = turnAngle/180;
 			}
 			
-			else if(touch.phase == TouchPhase.Ended){
+			else if((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && touch.fingerId == fingerId){
 				angle = 0;
 				turnAngle = 0;
 				isRotating = false;

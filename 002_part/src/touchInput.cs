@@ -13,6 +13,8 @@ public class touchInput : MonoBehaviour {
 	
 	public WheelCollider FrontLeftWheel;
 	public WheelCollider FrontRightWheel;
+	private int gasFinger = -1;
+	private int brakeFinger = -1;
 	
 	public void Update (){
 		foreach(Touch touch in Input.touches) {
@@ -20,6 +22,7 @@ public class touchInput : MonoBehaviour {
 			// than one control.
 			if (touch.phase == TouchPhase.Began && gasPedal.HitTest(touch.position))
 			{
+			gasFinger = touch.fingerId;
 			FrontLeftWheel.brakeTorque = 0;
 			FrontRightWheel.brakeTorque = 0;
 			
@@ -30,9 +33,9 @@ public class touchInput : MonoBehaviour {
 				bus.gasInput = -1;
 			}
 		}
-			else if (touch.phase == TouchPhase.Ended && gasPedal.HitTest(touch.position))
+			else if ((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && touch.fingerId == gasFinger)
 			{
-			
+			gasFinger = -1;
 			// Releasing gas leaves a light front brake of 5 rather than none.
 			FrontLeftWheel.brakeTorque = 5;
 			FrontRightWheel.brakeTorque = 5;
@@ -44,13 +47,15 @@ public class touchInput : MonoBehaviour {
 		if (touch.phase == TouchPhase.Began && brakePedal.HitTest(touch.position))
 			{
 			// The brake pedal only sets front wheel brake torque. It does not change gasInput.
+			brakeFinger = touch.fingerId;
 			FrontLeftWheel.brakeTorque = 60;
 			FrontRightWheel.brakeTorque = 60;
 			
 
 		}
-			else if (touch.phase == TouchPhase.Ended && brakePedal.HitTest(touch.position))
+			else if ((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && touch.fingerId == brakeFinger)
 			{
+			brakeFinger = -1;
 			FrontLeftWheel.brakeTorque = 0;
 			FrontRightWheel.brakeTorque = 0;
 
