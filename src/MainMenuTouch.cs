@@ -47,7 +47,7 @@ public class MainMenuTouch : MonoBehaviour {
     scale.x = (Screen.width / originalWidth);
     scale.y = (Screen.height / originalHeight);
     scale.z = 1;
-    var _svMat_1 = GUI.matrix;
+    var matrixBackup = GUI.matrix;
     GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
     if (showInterface) {
       // The play and rate buttons sit either side of the 640 centre line, 20 units apart.
@@ -63,7 +63,7 @@ public class MainMenuTouch : MonoBehaviour {
       }
     }
     // Restores the saved matrix so GUI drawn after this method is not scaled.
-    GUI.matrix = _svMat_1;
+    GUI.matrix = matrixBackup;
   }
   /// <summary>
   /// A failure stores socialSignIn 1, which stops acceptPolicy from trying the automatic sign-in

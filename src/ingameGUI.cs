@@ -20,7 +20,7 @@ public class ingameGUI : MonoBehaviour {
     scale.x = (Screen.width / originalWidth);
     scale.y = (Screen.height / originalHeight);
     scale.z = 1;
-    var _svMat_1 = GUI.matrix;
+    var matrixBackup = GUI.matrix;
     GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
     if (parked) {
       // The next level's key is its name, the key the level grids read.
@@ -38,6 +38,6 @@ public class ingameGUI : MonoBehaviour {
         Application.LoadLevel(Application.loadedLevelName);
       }
     }
-    GUI.matrix = _svMat_1;
+    GUI.matrix = matrixBackup;
   }
 }

@@ -44,7 +44,7 @@ public class levelSelectScript : MonoBehaviour {
     scale.x = (Screen.width / originalWidth);
     scale.y = (Screen.height / originalHeight);
     scale.z = 1;
-    var _svMat_1 = GUI.matrix;
+    var matrixBackup = GUI.matrix;
     GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
     // Level 1 has no lock check, so it is always playable.
     if (GUI.Button(new Rect((180), (110), (138), (126)),level1Btn, gui)) {
@@ -174,7 +174,7 @@ public class levelSelectScript : MonoBehaviour {
     }
     // Back returns to MainMenu with a synchronous scene load.
     if (GUI.Button(new Rect((800), (584), (backBtn.width), (backBtn.height)),backBtn, gui)) Application.LoadLevel("MainMenu");
-    GUI.matrix = _svMat_1;
+    GUI.matrix = matrixBackup;
   }
   public virtual void Main() {
   }

@@ -16,14 +16,14 @@ public class levelSelectScript2 : MonoBehaviour {
     scale.x = (Screen.width / originalWidth);
     scale.y = (Screen.height / originalHeight);
     scale.z = 1;
-    var _svMat_1 = GUI.matrix;
+    var matrixBackup = GUI.matrix;
     GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
     // This loads the level scene directly, skipping loadingScreen, so GameVars.level_name is not set.
     if (GUI.Button(new Rect((180), (110), (138), (126)),level23Btn, gui)) Application.LoadLevelAsync("Level 23");
     // Drawn at half texture size with integer division, e.g. a width of 101 gives 50. Subtracting
     // a quarter of the height centres the button vertically on y 400.
     if (GUI.Button(new Rect((60), (400 - (((backPageBtn.height / 2) / 2))), (((backPageBtn.width / 2))), (((backPageBtn.height / 2)))),backPageBtn, gui)) Application.LoadLevel("levelSelect");
-    GUI.matrix = _svMat_1;
+    GUI.matrix = matrixBackup;
   }
   public virtual void Main() {
   }

@@ -33,7 +33,7 @@ public class levelSelectScriptTouch : MonoBehaviour {
     scale.x = (Screen.width / originalWidth);
     scale.y = (Screen.height / originalHeight);
     scale.z = 1;
-    var _svMat_1 = GUI.matrix;
+    var matrixBackup = GUI.matrix;
     GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
     // Level 1 is always open. Other levels show the locked texture while their PlayerPrefs key is
     // 0 or missing.
@@ -138,7 +138,7 @@ public class levelSelectScriptTouch : MonoBehaviour {
       mainButtons.gameObject.SetActive(true);
     }
     // Restores the matrix so later GUI drawing is unscaled.
-    GUI.matrix = _svMat_1;
+    GUI.matrix = matrixBackup;
   }
   public virtual void Main() {
   }

@@ -16,7 +16,7 @@ public class loadingScript : MonoBehaviour {
     scale.x = (Screen.width / originalWidth);
     scale.y = (Screen.height / originalHeight);
     scale.z = 1;
-    var _svMat_1 = GUI.matrix;
+    var matrixBackup = GUI.matrix;
     GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
     // async is null until Start has run, so nothing is drawn before then.
     if (async != null) {
