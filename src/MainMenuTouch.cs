@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 [System.Serializable]
 public class MainMenuTouch : MonoBehaviour {
@@ -36,7 +35,7 @@ public class MainMenuTouch : MonoBehaviour {
     UnityEngine.Advertisements.Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
     ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.MainMenu);
     GooglePlayGames.PlayGamesPlatform.Activate();
-    if (PlayerPrefs.GetInt("socialSignIn") == 0) Social.localUser.Authenticate(((Action<bool>)(this.OnAutoFirstTime)));
+    if (PlayerPrefs.GetInt("socialSignIn") == 0) Social.localUser.Authenticate(OnAutoFirstTime);
   }
   public void leanMorePolicy() {
     Application.OpenURL("http://www.studio-games.example/privacy-policy.html");
@@ -59,7 +58,7 @@ public class MainMenuTouch : MonoBehaviour {
         Application.OpenURL((("market://details?id=") + ("com.zalmeren.loaderconstructionparking")));
       }
       if (GUI.Button(new Rect((10), (10), (leaderBoardBtn.width), (leaderBoardBtn.height)),leaderBoardBtn, gui)) {
-        if (!GameVars.isLoggedIn) Social.localUser.Authenticate(((Action<bool>)(this.OnAuthCB))); else Social.ShowLeaderboardUI();
+        if (!GameVars.isLoggedIn) Social.localUser.Authenticate(OnAuthCB); else Social.ShowLeaderboardUI();
       }
     }
     // Restores the saved matrix so GUI drawn after this method is not scaled.
