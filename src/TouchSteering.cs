@@ -59,14 +59,12 @@ public class TouchSteering : MonoBehaviour {
  	public void RotateWheelIfTouched () {
 
  		RaycastHit hitInfo = new RaycastHit();
-		Touch touchInfo = new Touch();
 		
 		
 		TouchInfos hitTouch = this.isGameObjectTouched(transform.name);
 
 		if(hitTouch.isTouched == true){
 			hitInfo = hitTouch.hitInfo;
-			touchInfo = hitTouch.touchInfo;
 				// Hits within 0.02 units of the wheel centre are skipped, because the angle there
 				// swings widely.
 				if(Vector3.Distance(hitInfo.point, myTransform.position)>0.02f){
