@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static MenuTests;
 
-// Jobs 7 to 16: a level, played through the player's level scene and commands.
+// A level, played through the player's level scene and commands.
 public class LevelTests {
   public LevelTests() {
     Player.Start();

@@ -4,7 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Jobs 1 to 6: the menu scenes, played through the player's own scenes and commands.
+// The menu scenes, played through the player's own scenes and commands.
 public class MenuTests {
   public MenuTests() {
     GameVars.isLoggedIn = false;
